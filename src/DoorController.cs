@@ -27,7 +27,7 @@ public class DoorController : MonoBehaviour
 
     /// <summary>
     /// Opens only when a dresser has stored isDoorOpened as 1, which happens on the correct code.
-    /// Once open it stays open.
+    /// doorControlClose shuts it again.
     /// </summary>
     public void doorControl(){
                 
@@ -55,7 +55,12 @@ public class DoorController : MonoBehaviour
     }
 
     public void doorControlClose (){
-
-
+        if(isOpen==true){
+            audioSource.clip = clip2;
+            audioSource.Play();
+            isOpen=false;
+            SpriteRenderer.sprite=close;
+            door.GetComponent<Collider2D>().enabled = true;
+        }
     }
 }
