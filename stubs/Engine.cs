@@ -116,10 +116,10 @@ namespace UnityEngine
         // The scene as a player sees it: each active object that shows a sprite or a text.
         public static string Render()
         {
-            StringBuilder screen = new StringBuilder("scene " + scene + ", timeScale " + Number(Time.timeScale));
+            StringBuilder screen = new StringBuilder("scene " + scene + ", timeScale " + Time.timeScale.ToString("0.00", CultureInfo.InvariantCulture));
             GameObject camera = GameObject.Find("Main Camera");
             if (camera != null)
-                screen.Append(", camera (" + Number(camera.transform.position.x) + ", " + Number(camera.transform.position.y) + ", " + Number(camera.transform.position.z) + ")");
+                screen.Append(", camera " + Numbers(camera.transform.position.x, camera.transform.position.y, camera.transform.position.z));
             screen.AppendLine();
             foreach (GameObject o in objects.Where(o => o.active))
             {
@@ -127,7 +127,7 @@ namespace UnityEngine
                 TextMeshProUGUI text = o.GetComponent<TextMeshProUGUI>();
                 if (sprite == null && (text == null || !text.enabled))
                     continue;
-                screen.Append(o.name + " (" + Number(o.transform.position.x) + ", " + Number(o.transform.position.y) + ")");
+                screen.Append(o.name + " " + Numbers(o.transform.position.x, o.transform.position.y));
                 if (sprite != null)
                     screen.Append(" sprite " + sprite.name);
                 if (text != null && text.enabled)
@@ -139,9 +139,9 @@ namespace UnityEngine
             return screen.ToString();
         }
 
-        static string Number(float value)
+        static string Numbers(params float[] values)
         {
-            return value.ToString("0.00", CultureInfo.InvariantCulture);
+            return "(" + string.Join(", ", values.Select(v => v.ToString("0.00", CultureInfo.InvariantCulture))) + ")";
         }
     }
 }
