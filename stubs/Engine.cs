@@ -46,9 +46,9 @@ namespace UnityEngine
             held = new HashSet<KeyCode>(keys);
             StartScripts();
             Physics();
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Enabled<MonoBehaviour>())
                 Call(script, "Update");
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Enabled<MonoBehaviour>())
                 Call(script, "LateUpdate");
             foreach (AudioSource source in objects.SelectMany(o => o.GetComponents<AudioSource>()))
                 source.framesLeft = Math.Max(0, source.framesLeft - 1);
@@ -58,16 +58,17 @@ namespace UnityEngine
 
         static void StartScripts()
         {
-            foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
+            foreach (MonoBehaviour script in Enabled<MonoBehaviour>().Where(s => !s.started))
             {
                 script.started = true;
                 Call(script, "Start");
             }
         }
 
-        static List<MonoBehaviour> Scripts()
+        // The enabled components of a kind on active objects.
+        static List<T> Enabled<T>() where T : Behaviour
         {
-            return objects.Where(o => o.active).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(s => s.enabled).ToList();
+            return objects.Where(o => o.active).SelectMany(o => o.GetComponents<T>()).Where(c => c.enabled).ToList();
         }
 
         static void Call(Component script, string method, params object[] arguments)
@@ -79,7 +80,7 @@ namespace UnityEngine
         // A body that moved into a solid box is put back; triggers hear of overlaps that begin or end.
         static void Physics()
         {
-            List<Collider2D> colliders = objects.Where(o => o.active).SelectMany(o => o.GetComponents<Collider2D>()).Where(c => c.enabled).ToList();
+            List<Collider2D> colliders = Enabled<Collider2D>();
             List<Collider2D> bodies = colliders.Where(c => c.GetComponent<Rigidbody2D>() != null).ToList();
             foreach (Collider2D body in bodies)
             {
