@@ -41,7 +41,6 @@ public class interactor : MonoBehaviour
     void OnTriggerEnter2D(Collider2D collision){
         if (collision.gameObject.CompareTag("Player")){
             Debug.Log("Girildi");
-            Vector3 worldPos=transform.position;
             isInRange=true;
             // Shows the interaction prompt only while the player is inside the trigger.
             text.enabled=true;
