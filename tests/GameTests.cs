@@ -8,13 +8,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Plays the example's scenes as a player does: one test a job of shared/jobs.md, then the branches.
+/// Plays the example's scenes as a player does: one test for each thing the game does, then the branches.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         Engine.quit = false;
